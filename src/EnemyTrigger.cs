@@ -14,7 +14,7 @@ public class EnemyTrigger : MonoBehaviour {
 	void OnTriggerEnter (Collider other) {
 		if (other.gameObject.CompareTag ("Player")) {
 
-			if (type == Constants.EnemyTriggerType.SmallEnemy) {
+			if (type == Constants.EnemyTriggerType.kEnemyTriggerSmall) {
 				creatorPlace.ProvokeSmallEnemies ();
 
 			} else {

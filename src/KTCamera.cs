@@ -61,6 +61,11 @@ public class KTCamera : MonoBehaviour
 		if (this.state == Constants.CameraState.kCameraRotating) {
 			this.ChangeCameraAngles ();
 		}
+
+		this.CheckForRagdollMovement ();
+		if (this.rotateEndCamera) {
+			this.CheckForPreDefinedRotation ();
+		}
 	}
 
 	bool GetToRotate ()

@@ -104,31 +104,32 @@ public class MenuClickHandler : MonoBehaviour {
 
     public void Battle1Clicked()
 	{
+		menu.StartBattle(Constants.EnemyType.kEnemyBat);
 	}
 
     public void Battle2Clicked()
        {
-
+           menu.StartBattle(Constants.EnemyType.kEnemyBear);
        }
 
     public void Battle3Clicked()
        {
-
+           menu.StartBattle(Constants.EnemyType.kEnemyHorse);
        }
 
     public void Battle4Clicked()
        {
-
+           menu.StartBattle(Constants.EnemyType.kEnemySnake);
        }
 
     public void Battle5Clicked()
        {
-
+           menu.StartBattle(Constants.EnemyType.kEnemyDoberman);
        }
 
     public void Battle6Clicked()
        {
-
+           menu.StartBattle(Constants.EnemyType.kEnemyWolf);
        }
     #endregion
 
