@@ -12,8 +12,8 @@ namespace UnityEngine
         public static float deltaTime, time, timeScale = 1f;
     }
 
-    public enum KeyCode { None, Escape, F, Space }
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+    public enum KeyCode { Escape, F }
+    public enum TouchPhase { Moved, Canceled }
 
     public struct Touch
     {
@@ -44,7 +44,7 @@ namespace UnityEngine
         }
     }
 
-    public enum RuntimePlatform { OSXEditor, OSXPlayer, WindowsPlayer, WindowsEditor, IPhonePlayer, Android, LinuxPlayer }
+    public enum RuntimePlatform { OSXPlayer, IPhonePlayer, Android, LinuxPlayer }
 
     public static class Application
     {

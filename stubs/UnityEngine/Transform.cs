@@ -63,8 +63,6 @@ namespace UnityEngine
             rotation = turn * rotation;
         }
 
-        public void LookAt(Transform target) { LookAt(target.position); }
-
         public void LookAt(Vector3 worldPosition)
         {
             Vector3 direction = worldPosition - position;
