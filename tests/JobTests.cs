@@ -130,7 +130,7 @@ public class JobTests
     {
         var s = new Session();
         string o = s.Run("", Enumerable.Range(1, 6).SelectMany(i => new[] { "click Battle" + i + "Clicked", "wait 9.5", "show EnemyGenerator", "key Escape", "wait 0.1" }).ToArray());
-        string[] generators = o.Split('\n').Where(l => l.StartsWith("  EnemyGenerator:")).ToArray();
+        string[] generators = Session.Fields(o, "EnemyGenerator");
         string[] names = { "Bat", "Bear", "Horse", "Snake", "Doberman", "Wolf" };
         for (int i = 0; i < 6; i++)
             Assert.Equal(new[] { names[i] + "(Clone)" }, Regex.Matches(generators[i].Split('[')[2], @"\w+\(Clone\)").Cast<Match>().Select(m => m.Value).Distinct());
@@ -173,7 +173,7 @@ public class JobTests
     {
         var s = new Session();
         string o = s.Run("", Wild, "wait 1.4", "show LoadingPanel", "show MainCamera", "wait 0.2", "show LoadingPanel", "show Joystick", "show MainCamera", "wait 0.5", "show MainCamera", "show Player");
-        Assert.Equal(new[] { "True", "False" }, Session.Shown(o, "LoadingPanel").Select(l => l.Split('=')[1].Split(' ')[0]));
+        Assert.Equal(new[] { "True", "False" }, Session.Active(o, "LoadingPanel"));
         Assert.Contains("Joystick active=True", o);
         Assert.Equal(new[] { "False", "False", "True" }, Regex.Matches(o, @"KTCamera: enabled=(\w+)").Cast<Match>().Select(m => m.Groups[1].Value));
         Assert.Contains("RadarSystem: enabled=True", o);
@@ -192,7 +192,7 @@ public class JobTests
         Assert.True(Session.Position(Session.Shown(o, "Player")[1])[2] > 3f);
         Assert.Equal(1, Controller.GetGamePlayCount());
         o = new Session().Run("Android", Wild, "wait 5", "show MessagePanel", "wait 1.2", "show MessagePanel");
-        Assert.Equal(new[] { "True", "False" }, Session.Shown(o, "MessagePanel").Select(l => l.Split('=')[1].Split(' ')[0]));
+        Assert.Equal(new[] { "True", "False" }, Session.Active(o, "MessagePanel"));
     }
 
     [Fact]
@@ -225,7 +225,7 @@ public class JobTests
         string[] fills = Regex.Matches(o, @"fillAmount=([\d.]+)").Cast<Match>().Select(m => m.Groups[1].Value).ToArray();
         Assert.Equal(fills[0], fills[1]);
         Assert.NotEqual(fills[1], fills[2]);
-        Assert.Equal(new[] { "True", "False" }, Session.Shown(o, "PausePanel").Select(l => l.Split('=')[1].Split(' ')[0]));
+        Assert.Equal(new[] { "True", "False" }, Session.Active(o, "PausePanel"));
     }
 
     [Fact]
@@ -365,14 +365,14 @@ public class JobTests
     public void Job28_EnemyLeavingTheCameraIsRemoved()
     {
         string o = new Session().Run("", "click Battle1Clicked", "wait 40", "show EnemyGenerator", "send BatRenderer OnBecameInvisible", "show EnemyGenerator");
-        Assert.Equal(new[] { 3, 2 }, o.Split('\n').Where(l => l.StartsWith("  EnemyGenerator:")).Select(l => Regex.Matches(l, @"Bat\(Clone\)").Count));
+        Assert.Equal(new[] { 3, 2 }, Session.Fields(o, "EnemyGenerator").Select(l => Regex.Matches(l, @"Bat\(Clone\)").Count));
     }
 
     [Fact]
     public void Job29_GenerationFollowsTheModeAndStopsAtGameOver()
     {
         string o = new Session().Run("", "click Battle4Clicked", "wait 40", "show EnemyGenerator", "wait 5", "show EnemyGenerator");
-        string[] generators = o.Split('\n').Where(l => l.StartsWith("  EnemyGenerator:")).ToArray();
+        string[] generators = Session.Fields(o, "EnemyGenerator");
         Assert.Equal(generators[0], generators[1]);
         Assert.EndsWith("enemies=[Snake(Clone), Snake(Clone), Snake(Clone)]", generators[0]);
         var s = new Session();

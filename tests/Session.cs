@@ -47,6 +47,18 @@ sealed class Session
         return output.Split('\n').Where(l => l.StartsWith(name + " active=")).ToArray();
     }
 
+    /// <summary>The active flags `show NAME` printed for the object, in order.</summary>
+    public static string[] Active(string output, string name)
+    {
+        return Shown(output, name).Select(l => l.Split('=')[1].Split(' ')[0]).ToArray();
+    }
+
+    /// <summary>The lines `show` printed for components of the type, in order.</summary>
+    public static string[] Fields(string output, string component)
+    {
+        return output.Split('\n').Where(l => l.StartsWith("  " + component + ":")).ToArray();
+    }
+
     /// <summary>The x, y and z of a shown position.</summary>
     public static float[] Position(string shownLine)
     {
