@@ -26,6 +26,7 @@ public class AdventuresPanel : MonoBehaviour {
         gameObject.SetActive(true);
         titleLabel.text = title;
         descriptionLabel.text = desc;
+        playButton.gameObject.SetActive(true);
         
         // Start stage: no home or restart and no stars, just the heading.
         if(type == Constants.AdventuresPanelType.kAdventuresPanelStart)
@@ -59,12 +60,12 @@ public class AdventuresPanel : MonoBehaviour {
             headingLabel.gameObject.SetActive (false);
             for (int i = 0; i < stars.Length; i++)
             {
-                string spriteName = stars[i].spriteName;
+                string spriteName = stars[i].spriteName.Replace("_Background", string.Empty);
 
 
                 // Stars past totalStars get "_Background" added, e.g. totalStars 1 with three
-                // stars gives the last two that suffix. The name is appended to, not reset, so
-                // calling Init twice on the same sprites adds it again.
+                // stars gives the last two that suffix. The suffix is taken off first, so calling
+                // Init twice on the same sprites starts from the plain names.
                 if(i+1 > totalStars)
                 {
                     spriteName += "_Background";

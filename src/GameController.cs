@@ -299,8 +299,10 @@ public class GameController : MonoBehaviour {
 			CancelInvoke ("ShowLowEnergyLabel");
 			CancelInvoke ("HideLowEnergyLabel");
 			CancelInvoke ("CheckForAds");
+			CancelInvoke ("DecreaseCounter");
 
 			msgLabel.gameObject.SetActive (false);							
+			adShowLabel.gameObject.SetActive (false);
 		}
 	}
 
