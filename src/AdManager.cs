@@ -69,7 +69,7 @@ public static class AdManager {
     /// Rewarded video listener; only a completed view raises RewardedVideoSeenComplete, an
     /// incomplete view gives nothing.
     /// </summary>
-    private static HZIncentivizedAd.AdDisplayListener listener = new HZIncentivizedAd.AdDisplayListener(delegate(string adState, string adTag)
+    private static HZIncentivizedAd.AdDisplayListener incentivizedListener = new HZIncentivizedAd.AdDisplayListener(delegate(string adState, string adTag)
     {
         if (adState.Equals("show"))
         {
@@ -134,7 +134,7 @@ public static class AdManager {
         if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer) {
 
             HeyzapAds.start (heyzapPublisherId, HeyzapAds.FLAG_NO_OPTIONS);
-            HZIncentivizedAd.setDisplayListener(listener);
+            HZIncentivizedAd.setDisplayListener(incentivizedListener);
         HZInterstitialAd.setDisplayListener(interstialListener);
         
 

@@ -368,14 +368,14 @@ public class GameController : MonoBehaviour {
 	}
 
 	void Move (Vector2 movingVal, float yAxis){		
-		Constants.PlayerState state = Constants.PlayerState.kPlayerWalking;	
+		Constants.PlayerState playerState = Constants.PlayerState.kPlayerWalking;	
 		// Axis values of 0.5 or more run. Smaller or negative values walk, e.g. 0.7 runs and 0.3
 		// walks.
 		if (yAxis >= 0.5) {
-			state = Constants.PlayerState.kPlayerRunning;
+			playerState = Constants.PlayerState.kPlayerRunning;
 		}
 
-		player.Move (movingVal, state);
+		player.Move (movingVal, playerState);
 	}
 
 	void CheckKeyboardControls(){		

@@ -188,11 +188,11 @@ public class KTCamera : MonoBehaviour
 
 	void RevertCamera ()
 	{
-		Vector3 targetPos = new Vector3 (target.localPosition.x + posDiff.x, target.localPosition.y + posDiff.y, target.localPosition.z + posDiff.z);
-		this.myTransform.localPosition = Vector3.Lerp (this.myTransform.localPosition, targetPos, Time.deltaTime * 3);
-		Vector3 targetAngle = new Vector3 (target.localEulerAngles.x + angleDiff.x, target.localEulerAngles.y + angleDiff.y, target.localEulerAngles.z + angleDiff.z);
-		this.myTransform.localRotation = Quaternion.Slerp (this.myTransform.localRotation, Quaternion.Euler (targetAngle), Time.deltaTime * 3);
-		float dist = Vector3.Distance (this.myTransform.localPosition, targetPos);
+		Vector3 restPos = new Vector3 (target.localPosition.x + posDiff.x, target.localPosition.y + posDiff.y, target.localPosition.z + posDiff.z);
+		this.myTransform.localPosition = Vector3.Lerp (this.myTransform.localPosition, restPos, Time.deltaTime * 3);
+		Vector3 restAngle = new Vector3 (target.localEulerAngles.x + angleDiff.x, target.localEulerAngles.y + angleDiff.y, target.localEulerAngles.z + angleDiff.z);
+		this.myTransform.localRotation = Quaternion.Slerp (this.myTransform.localRotation, Quaternion.Euler (restAngle), Time.deltaTime * 3);
+		float dist = Vector3.Distance (this.myTransform.localPosition, restPos);
 		// Reverting ends at 0.05 units without snapping, so the pose can stay a little short of
 		// the exact rest pose.
 		if (dist < 0.05f) {

@@ -109,10 +109,10 @@ public class Menu : MonoBehaviour {
 		{
 			LevelButton lvlButton = levelButtons.FindChild("LevelButton_" + (j + 1)).gameObject.GetComponent<LevelButton>();
 
-			bool isLocked = Controller.IsAdventureUnlocked(j + 1);
+			bool isUnlocked = Controller.IsAdventureUnlocked(j + 1);
 			int numStars = Controller.GetLevelStars(j + 1);
 
-			lvlButton.Init(j + 1, isLocked, numStars);
+			lvlButton.Init(j + 1, isUnlocked, numStars);
 		}
 
 		
