@@ -80,8 +80,7 @@ public class GameController : MonoBehaviour {
 
 		isUsingControls = false;
 
-		int reduceAmount = Controller.GetGameTime ();				
-		staminaSlider.Init (reduceAmount);
+		staminaSlider.Init (Controller.GetGameTime ());
 
 		collectedCurrency = 0;
 		battleWonCount = 0;
@@ -307,12 +306,7 @@ public class GameController : MonoBehaviour {
 	}
 
 	void UpdateGameOverUI(){
-		int gamePlayCount = Controller.GetGamePlayCount ();		
-		float yPos = 0.0f;
-
-		yPos = gameOverNormalYPos;
-
-		gameOverSpriteTransform.transform.localPosition = new Vector3 (gameOverSpriteTransform.localPosition.x, yPos,
+		gameOverSpriteTransform.localPosition = new Vector3 (gameOverSpriteTransform.localPosition.x, gameOverNormalYPos,
 		                                                               gameOverSpriteTransform.localPosition.z);
 	}
 

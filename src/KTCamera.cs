@@ -147,7 +147,6 @@ public class KTCamera : MonoBehaviour
 	{
 		if (isIndependent) {
 			Vector3 pos = new Vector3 (this.ragdoll.position.x + rPosDiff.x, this.ragdoll.position.y + rPosDiff.y, this.ragdoll.position.z + rPosDiff.z);
-			Vector3 angle = new Vector3 (this.ragdoll.eulerAngles.x + rAngleDiff.x, this.ragdoll.eulerAngles.y + rAngleDiff.y, this.ragdoll.eulerAngles.z + rAngleDiff.z);
 			myTransform.position = pos;
 			myTransform.LookAt (this.ragdoll.position);
 		}

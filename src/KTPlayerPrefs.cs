@@ -66,10 +66,9 @@ public static class KTPlayerPrefs
             return 0;
 
         // Only the part after the first "$" is parsed. A value that can't be parsed yields 0.
-        string result = data[1];
         int nResult = 0;
 
-        int.TryParse(result, out nResult);
+        int.TryParse(data[1], out nResult);
 
         return nResult;
     }
@@ -80,10 +79,7 @@ public static class KTPlayerPrefs
     /// <param name="key">key to generate hash</param>
     private static string GetKey(string key)
     {
-        string a = string.Empty;
-
-        a = string.Empty + key.GetHashCode() + key;
-        return a;
+        return string.Empty + key.GetHashCode() + key;
     }
 
     /// <summary>
@@ -92,10 +88,7 @@ public static class KTPlayerPrefs
     /// <param name="val">value to store</param>
     private static string GetValue(int val)
     {
-        string a = string.Empty;
-
         // An int's hash code is the int itself, so 42 is saved as "42$42".
-        a = string.Empty +  val.GetHashCode() + "$" + val ;
-        return a;
+        return string.Empty +  val.GetHashCode() + "$" + val ;
     }
 }

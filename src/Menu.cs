@@ -186,8 +186,8 @@ public class Menu : MonoBehaviour {
 			
 			if(isInstant)
 			{
-				panel1.transform.localPosition = panel1TargetPos;
-				panel2.transform.localPosition = panel2TargetPos;
+				panel1.localPosition = panel1TargetPos;
+				panel2.localPosition = panel2TargetPos;
 				
 				
 				MovementComplete();
